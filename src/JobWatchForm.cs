@@ -548,6 +548,7 @@ public sealed partial class JobWatchForm : Form
     private void btnUpdate_Click(object sender, EventArgs e)
     {
         double dMinimumChange = 0;
+        if (lsJobs.SelectedItems.Count == 1 || bUpdateMinimumChange)
         try
         {
             dMinimumChange = Double.Parse(txtMinimumChange.Text);
@@ -687,6 +688,7 @@ public sealed partial class JobWatchForm : Form
         {
             try
             {
+                Directory.CreateDirectory(Path.GetTempPath() + @"PriceWatch.com\");
                 File.WriteAllText(BackupFilename, AmazonApiHelper.SerializeToXml(CurrentJobs));
             }
             catch
@@ -827,6 +829,8 @@ public sealed partial class JobWatchForm : Form
     private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
     {
         WatchSettings settings = (WatchSettings)e.Argument;
+        while (!IsHandleCreated || CurrobjJobs == null)
+            Thread.Sleep(100);
         while (true)
         {
             try
@@ -898,7 +902,7 @@ public sealed partial class JobWatchForm : Form
     /// </summary>
     private sealed partial class JobItemSorter : IComparer
     {
-        private static int col; // Colum # to sort on
+        private static int col = -1; // Colum # to sort on
         private static bool invert; // Flag to indicate whether to reverse sorting
 
         public JobItemSorter(int column)
