@@ -325,4 +325,27 @@ public class JobWatchFormTests
         Assert.Contains("From: " + email, File.ReadAllText(Environment.GetEnvironmentVariable("PRICEWATCH_MAIL_LOG")));
         jobWatch.Close();
     }
+
+    [Fact]
+    public void MonitoringReportsCataloguePricesAndWrongSecretKeepsThem()
+    {
+        string email = Ui.NewEmail();
+        Ui.Open(email, Ui.NewJob("M001", "", 10), Ui.NewJob("M002", "", 10)).Close();
+        File.WriteAllText(Environment.GetEnvironmentVariable("PRICEWATCH_CATALOGUE"),
+            "M001\tFirst Book\t1250\t1100\t\tUsually ships in 24 hours\nM002\tSecond Book\t\t950\t\t\n");
+        foreach (string secret in new[] { Environment.GetEnvironmentVariable("PRICEWATCH_SECRET"), "wrong" })
+        {
+            Ui.Answer(form => { Ui.Get<TextBox>(form, "txtPassword").Text = "secret"; return DialogResult.OK; });
+            JobWatchForm jobWatch = new JobWatchForm(new PriceWatchForm(), email, 1, "key", secret, "tag", 1);
+            jobWatch.Show();
+            Ui.Pump(() => jobWatch.Text.EndsWith("Next check in 1 minutes") && Ui.Get<Button>(jobWatch, "btnRefreshJobs").Enabled);
+            Ui.Refresh(jobWatch);
+            ListViewItem first = List(jobWatch).Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "M001");
+            Assert.Equal(new[] { "First Book", "12.5", "11", "Usually ships in 24 hours" }, new[] { 0, 5, 6, 10 }.Select(c => first.SubItems[c].Text));
+            Assert.Equal(Color.LightGreen, first.SubItems[5].BackColor);
+            Assert.Contains("Second Book", Column(jobWatch, 0));
+            File.WriteAllText(Environment.GetEnvironmentVariable("PRICEWATCH_CATALOGUE"), "M001\tFirst Book\t2250\t\t\t\n");
+            jobWatch.Close();
+        }
+    }
 }
