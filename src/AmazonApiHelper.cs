@@ -82,7 +82,7 @@ public static class AmazonApiHelper
             query["ItemId"] = String.Join(",", itemIds);
             query["ResponseGroup"] = "ItemAttributes,Offers,OfferSummary";
             query["AWSAccessKeyId"] = accountName;
-            query["AssociateTag"] = associateTag ?? string.Empty;
+            query["AssociateTag"] = associateTag;
             query["Timestamp"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
             Uri endpoint = new Uri(ConfigurationManager.AppSettings["ProductApiEndpoint" + marketPlace]);
             string url = endpoint + "?" + SignQuery(endpoint, query, accountPassword);

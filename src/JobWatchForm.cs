@@ -471,6 +471,7 @@ public sealed partial class JobWatchForm : Form
         bUpdateExpireDate = true;
         dcExpireDate.SelectionStart = DateTime.Parse(lbExpireDate.Text);
         dcExpireDate.Visible = true;
+        dcExpireDate.BringToFront();
     }
 
     /// <summary>

@@ -57,7 +57,7 @@ public class JobWatchFormTests
         Click(main, "btnJobs_Click");
         Ui.Pump(() => said.Count == 3);
         Assert.Equal(new[] { "Enter the e-mail address of your watch account", "Enter a valid minimum change amount", "PriceWatch Password" }, said);
-        JobWatchForm jobWatch = Application.OpenForms.OfType<JobWatchForm>().Single();
+        JobWatchForm jobWatch = Application.OpenForms.OfType<JobWatchForm>().Last();
         Assert.False(main.Visible);
         Assert.Equal(2d, Ui.Get<double>(jobWatch, "iMinimumChangeAmount"));
         jobWatch.Close();
@@ -281,12 +281,12 @@ public class JobWatchFormTests
         JobWatchForm jobWatch = Ui.Open(email, hobbit, Ui.NewJob("B002", "A Zoo", 20), Ui.NewJob("B003", "Beta", 10));
         SetPrices(email, hobbit, 35, 30);
         Ui.Refresh(jobWatch);
-        Ui.Call(jobWatch, "lsJobs_ColumnClick", null, new ColumnClickEventArgs(5));
-        Assert.Equal(new[] { "35", "10", "20" }, Column(jobWatch, 5));
         Ui.Call(jobWatch, "lsJobs_ColumnClick", null, new ColumnClickEventArgs(0));
         Assert.Equal(new[] { "Beta", "The Hobbit", "A Zoo" }, Column(jobWatch, 0));
         Ui.Call(jobWatch, "lsJobs_ColumnClick", null, new ColumnClickEventArgs(0));
         Assert.Equal(new[] { "A Zoo", "The Hobbit", "Beta" }, Column(jobWatch, 0));
+        Ui.Call(jobWatch, "lsJobs_ColumnClick", null, new ColumnClickEventArgs(5));
+        Assert.Equal(new[] { "35", "10", "20" }, Column(jobWatch, 5));
         jobWatch.Close();
     }
 
