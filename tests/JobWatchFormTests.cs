@@ -111,7 +111,7 @@ public class JobWatchFormTests
         SetPrices(email, moved, 15, 8.9);
         SetPrices(email, kept, 11, 9);
 
-        List<string> said = Ui.Answer(form => { Ui.Get<TextBox>(form, "txtPassword").Text = "secret"; return DialogResult.OK; });
+        List<string> said = Ui.Answer(Ui.GivePassword);
         JobWatchForm jobWatch = new JobWatchForm(new PriceWatchForm(), email, 1, "", "", "", 0);
         jobWatch.Show();
         Assert.Equal(new[] { "10", "10" }, Column(jobWatch, 5));
@@ -335,7 +335,7 @@ public class JobWatchFormTests
             "M001\tFirst Book\t1250\t1100\t\tUsually ships in 24 hours\nM002\tSecond Book\t\t950\t\t\n");
         foreach (string secret in new[] { Environment.GetEnvironmentVariable("PRICEWATCH_SECRET"), "wrong" })
         {
-            Ui.Answer(form => { Ui.Get<TextBox>(form, "txtPassword").Text = "secret"; return DialogResult.OK; });
+            Ui.Answer(Ui.GivePassword);
             JobWatchForm jobWatch = new JobWatchForm(new PriceWatchForm(), email, 1, "key", secret, "tag", 1);
             jobWatch.Show();
             Ui.Pump(() => jobWatch.Text.EndsWith("Next check in 1 minutes") && Ui.Get<Button>(jobWatch, "btnRefreshJobs").Enabled);

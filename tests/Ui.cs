@@ -71,6 +71,15 @@ static class Ui
         return said;
     }
 
+    /// <summary>
+    /// Answers the password prompt with the password of the test accounts
+    /// </summary>
+    public static DialogResult GivePassword(Form form)
+    {
+        Get<TextBox>(form, "txtPassword").Text = "secret";
+        return DialogResult.OK;
+    }
+
     public static Func<Form, DialogResult> Reply(DialogResult result)
     {
         return form => result;
@@ -82,7 +91,7 @@ static class Ui
     public static JobWatchForm Open(string email, params Job[] jobs)
     {
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        List<string> said = Answer(form => { Get<TextBox>(form, "txtPassword").Text = "secret"; return DialogResult.OK; });
+        List<string> said = Answer(GivePassword);
         JobWatchForm jobWatch = new JobWatchForm(new PriceWatchForm(), email, 1, "", "", "", 0);
         jobWatch.Show();
         Pump(() => said.Count == 1);
