@@ -27,7 +27,7 @@ public sealed partial class AddJobDialog : Form
         // The last market, Amazon.com.au, is number 100
         job.MarketPlace = cbMarketPlace.SelectedIndex == 12 ? 100 : cbMarketPlace.SelectedIndex;
         job.ExpireDate = dtExpireDate.Value.Date;
-        job.CurrentPrice = 999999999;
+        job.CurrentPrice = AmazonApiHelper.MAXPRICE;
         job.LowestNewPrice = -1;
         job.LowestUsedPrice = -1;
         if (job.ASIN.Length == 0)

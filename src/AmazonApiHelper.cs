@@ -16,7 +16,7 @@ using Microsoft.Win32;
 /// </summary>
 public static class AmazonApiHelper
 {
-    const double MAXPRICE = 999999999;
+    public const double MAXPRICE = 999999999;
     const int MaxItemIds = 10;
 
     /// <summary>
