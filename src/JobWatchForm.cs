@@ -839,7 +839,7 @@ public sealed partial class JobWatchForm : Form
                 statusText = "Checking prices";
                 this.Invoke(new MethodInvoker(ShowStatus));
                 ArrayList prices = new ArrayList();
-                for (int i = 0; i < 6; i++)
+                foreach (int i in new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 100 })
                     prices.AddRange(FetchMarketPlacePrices(settings, i));
                 Job[] jobs = new Job[prices.Count];
                 int index = 0;

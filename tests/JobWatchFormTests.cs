@@ -330,9 +330,11 @@ public class JobWatchFormTests
     public void MonitoringReportsCataloguePricesAndWrongSecretKeepsThem()
     {
         string email = Ui.NewEmail();
-        Ui.Open(email, Ui.NewJob("M001", "", 10), Ui.NewJob("M002", "", 10)).Close();
+        Job australian = Ui.NewJob("M100", "", 10);
+        australian.MarketPlace = 100;
+        Ui.Open(email, Ui.NewJob("M001", "", 10), Ui.NewJob("M002", "", 10), australian).Close();
         File.WriteAllText(Environment.GetEnvironmentVariable("PRICEWATCH_CATALOGUE"),
-            "M001\tFirst Book\t1250\t1100\t\tUsually ships in 24 hours\nM002\tSecond Book\t\t950\t\t\n");
+            "M001\tFirst Book\t1250\t1100\t\tUsually ships in 24 hours\nM002\tSecond Book\t\t950\t\t\nM100\tThird Book\t3000\t\t\t\n");
         foreach (string secret in new[] { Environment.GetEnvironmentVariable("PRICEWATCH_SECRET"), "wrong" })
         {
             Ui.Answer(Ui.GivePassword);
@@ -344,6 +346,7 @@ public class JobWatchFormTests
             Assert.Equal(new[] { "First Book", "12.5", "11", "Usually ships in 24 hours" }, new[] { 0, 5, 6, 10 }.Select(c => first.SubItems[c].Text));
             Assert.Equal(Color.LightGreen, first.SubItems[5].BackColor);
             Assert.Contains("Second Book", Column(jobWatch, 0));
+            Assert.Contains("Third Book", Column(jobWatch, 0));
             File.WriteAllText(Environment.GetEnvironmentVariable("PRICEWATCH_CATALOGUE"), "M001\tFirst Book\t2250\t\t\t\n");
             jobWatch.Close();
         }
