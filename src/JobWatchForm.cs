@@ -70,7 +70,7 @@ public sealed partial class JobWatchForm : Form
         {
             return Path.GetTempPath()
         + @"PriceWatch.com\"
-        + Regex.Replace(Email, @"[^\d]", "") + ".xml";
+        + emailToken + ".xml";
         }
     }
 
