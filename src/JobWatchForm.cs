@@ -834,6 +834,7 @@ public sealed partial class JobWatchForm : Form
             Thread.Sleep(100);
         while (true)
         {
+            string failure = string.Empty;
             try
             {
                 statusText = "Checking prices";
@@ -863,15 +864,16 @@ public sealed partial class JobWatchForm : Form
                 Service.doWatchJobsForEmail(jobs, Email);
                 this.Invoke(new MethodInvoker(GetJobsWithPassword));
             }
-            catch
+            catch (Exception ex)
             {
+                failure = "Check failed (" + ex.Message + "), ";
             }
             finally
             {
-                statusText = "Next check in " + settings.IntervalMinutes + " minutes";
+                statusText = failure + "Next check in " + settings.IntervalMinutes + " minutes";
                 this.Invoke(new MethodInvoker(ShowStatus));
-                Thread.Sleep(settings.IntervalMinutes * 60000);
             }
+            Thread.Sleep(settings.IntervalMinutes * 60000);
         }
     }
 
