@@ -139,7 +139,7 @@ public class JobWatchFormTests
         Click(jobWatch, "btnRefreshJobs_Click");
         Ui.Pump(() => Ui.Get<Button>(jobWatch, "btnRefreshJobs").Enabled && List(jobWatch).Items[1].SubItems[5].BackColor == Color.White);
         Assert.Equal(new[] { "Prices have changed. Use the current prices as the new comparison base?" }, said);
-        string backup = File.ReadAllText(Path.GetTempPath() + "PriceWatch.com/" + AmazonApiHelper.ComputeSha1Token(email) + ".xml");
+        string backup = File.ReadAllText((string)Ui.Call(jobWatch, "get_BackupFilename"));
         Assert.Contains("<CurrentPrice>15</CurrentPrice>", backup);
         Assert.Contains("<ASIN>B002</ASIN>", backup);
         jobWatch.Close();
