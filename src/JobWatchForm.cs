@@ -24,7 +24,7 @@ public sealed partial class JobWatchForm : Form
     /// <summary>
     /// Jobs from the latest refresh from the server
     /// </summary>
-    private Job[] CurrobjJobs;
+    private Job[] ServerJobs;
 
     /// <summary>
     /// Known jobs keyed by ASIN and market place, used as comparison base
@@ -115,14 +115,14 @@ public sealed partial class JobWatchForm : Form
         {
             bUpdated = false;
             // Store current Items in background jobs
-            CurrobjJobs = result;
+            ServerJobs = result;
             // No comparison base yet, take the current jobs as base
             if (CurrentJobs == null)
             {
-                AddUpdateJobs(CurrobjJobs, true);
+                AddUpdateJobs(ServerJobs, true);
                 SaveBackup();
             }
-            else if (AddUpdateJobs(CurrobjJobs, false))
+            else if (AddUpdateJobs(ServerJobs, false))
             {
                 SaveBackup();
             }
@@ -332,7 +332,7 @@ public sealed partial class JobWatchForm : Form
         btnDeleteJob.Enabled = false;
         btnUpdate.Enabled = false;
         txtTrigerPrice.Enabled = false;
-        chkllowOutOfStock.Enabled = false;
+        chkAllowOutOfStock.Enabled = false;
         btnSaveToFile.Enabled = lsJobs.Items.Count > 0;
         btnRefreshJobs.Enabled = true;
     }
@@ -398,19 +398,19 @@ public sealed partial class JobWatchForm : Form
             {
                 txtTrigerPrice.ReadOnly = false;
                 txtTrigerPrice.Text = dataitem.TrigerPrice.ToString();
-                chkllowOutOfStock.Checked = false;
+                chkAllowOutOfStock.Checked = false;
             }
             else
             {
                 txtTrigerPrice.Text = string.Empty;
                 txtTrigerPrice.ReadOnly = true;
-                chkllowOutOfStock.Checked = true;
+                chkAllowOutOfStock.Checked = true;
             }
             lbExpireDate.Text = dataitem.ExpireDate.ToShortDateString();
             btnDeleteJob.Enabled = true;
             btnUpdate.Enabled = true;
             txtTrigerPrice.Enabled = true;
-            chkllowOutOfStock.Enabled = true;
+            chkAllowOutOfStock.Enabled = true;
             chkIgnoreDuplicate.Checked = dataitem.NotifyChange;
             chkNotifyAvailability.Checked = dataitem.NotifyAvailability;
             txtMinimumChange.Text = dataitem.MinimumChange.ToString();
@@ -420,7 +420,7 @@ public sealed partial class JobWatchForm : Form
             btnDeleteJob.Enabled = true;
             btnUpdate.Enabled = true;
             txtTrigerPrice.Enabled = false;
-            chkllowOutOfStock.Enabled = false;
+            chkAllowOutOfStock.Enabled = false;
             chkIgnoreDuplicate.Checked = false;
             chkNotifyAvailability.Checked = false;
             txtMinimumChange.Text = "Alert Any Change";
@@ -436,14 +436,14 @@ public sealed partial class JobWatchForm : Form
             btnDeleteJob.Enabled = false;
             btnUpdate.Enabled = false;
             txtTrigerPrice.Enabled = false;
-            chkllowOutOfStock.Enabled = false;
+            chkAllowOutOfStock.Enabled = false;
         }
         Application.DoEvents();
     }
 
-    private void chkllowOutOfStock_CheckedChanged(object sender, EventArgs e)
+    private void chkAllowOutOfStock_CheckedChanged(object sender, EventArgs e)
     {
-        if (chkllowOutOfStock.Checked)
+        if (chkAllowOutOfStock.Checked)
         {
             txtTrigerPrice.Text = string.Empty;
             txtTrigerPrice.ReadOnly = true;
@@ -569,7 +569,7 @@ public sealed partial class JobWatchForm : Form
             // Check cost price
             try
             {
-                if (chkllowOutOfStock.Checked)
+                if (chkAllowOutOfStock.Checked)
                 {
                     dataitem.TrigerPrice = MAXPRICE;
                 }
@@ -659,7 +659,7 @@ public sealed partial class JobWatchForm : Form
 
     private void btnAdd_Click(object sender, EventArgs e)
     {
-        AddJobDialog frmNew = new AddJobDialog(Email, lsJobs.Items.Count, CurrobjJobs);
+        AddJobDialog frmNew = new AddJobDialog(Email, lsJobs.Items.Count, ServerJobs);
         if (frmNew.ShowDialog() == DialogResult.OK)
         {
             GetJobsWithPassword();
@@ -668,12 +668,12 @@ public sealed partial class JobWatchForm : Form
 
     private void btnRefreshJobs_Click(object sender, EventArgs e)
     {
-        if (CurrentJobs != null && CurrobjJobs != null && bUpdated)
+        if (CurrentJobs != null && ServerJobs != null && bUpdated)
         {
             if (MessageBox.Show("Prices have changed. Use the current prices as the new comparison base?",
                 "Confirm", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                AddUpdateJobs(CurrobjJobs, true);
+                AddUpdateJobs(ServerJobs, true);
                 SaveBackup();
             }
         }
@@ -830,7 +830,7 @@ public sealed partial class JobWatchForm : Form
     private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
     {
         WatchSettings settings = (WatchSettings)e.Argument;
-        while (!IsHandleCreated || CurrobjJobs == null)
+        while (!IsHandleCreated || ServerJobs == null)
             Thread.Sleep(100);
         while (true)
         {
@@ -884,7 +884,7 @@ public sealed partial class JobWatchForm : Form
     {
         ArrayList result = new ArrayList();
         ArrayList asins = new ArrayList();
-        foreach (Job job in CurrobjJobs)
+        foreach (Job job in ServerJobs)
         {
             if (asins.Count >= 20)
             {

@@ -40,10 +40,10 @@ partial class JobWatchForm
         this.chMarketPlace = new System.Windows.Forms.ColumnHeader();
         this.chNotify = new System.Windows.Forms.ColumnHeader();
         this.chAvailability = new System.Windows.Forms.ColumnHeader();
-        this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+        this.chNotifyAvailability = new System.Windows.Forms.ColumnHeader();
         this.txtTrigerPrice = new System.Windows.Forms.TextBox();
         this.lbPrice = new System.Windows.Forms.Label();
-        this.chkllowOutOfStock = new System.Windows.Forms.CheckBox();
+        this.chkAllowOutOfStock = new System.Windows.Forms.CheckBox();
         this.lbExpireDateLabel = new System.Windows.Forms.Label();
         this.lbExpireDate = new System.Windows.Forms.Label();
         this.dcExpireDate = new System.Windows.Forms.MonthCalendar();
@@ -80,7 +80,7 @@ partial class JobWatchForm
         this.chMarketPlace,
         this.chNotify,
         this.chAvailability,
-        this.columnHeader4});
+        this.chNotifyAvailability});
         this.lsJobs.FullRowSelect = true;
         this.lsJobs.GridLines = true;
         this.lsJobs.HideSelection = false;
@@ -151,9 +151,9 @@ partial class JobWatchForm
         // 
         this.chAvailability.Text = "Availability";
         // 
-        // columnHeader4
+        // chNotifyAvailability
         // 
-        this.columnHeader4.Text = "Alert When Available";
+        this.chNotifyAvailability.Text = "Alert When Available";
         // 
         // txtTrigerPrice
         // 
@@ -174,19 +174,19 @@ partial class JobWatchForm
         this.lbPrice.TabIndex = 2;
         this.lbPrice.Text = "Total Less Than:";
         // 
-        // chkllowOutOfStock
+        // chkAllowOutOfStock
         // 
-        this.chkllowOutOfStock.AutoSize = true;
-        this.chkllowOutOfStock.Enabled = false;
-        this.chkllowOutOfStock.Location = new System.Drawing.Point(133, 14);
-        this.chkllowOutOfStock.Name = "chkllowOutOfStock";
-        this.chkllowOutOfStock.Size = new System.Drawing.Size(100, 17);
-        this.chkllowOutOfStock.TabIndex = 3;
-        this.chkllowOutOfStock.Text = "Notify On Change";
-        this.tpMessages.SetToolTip(this.chkllowOutOfStock, "When checked, email notification of price change will be sent any time the total c" +
+        this.chkAllowOutOfStock.AutoSize = true;
+        this.chkAllowOutOfStock.Enabled = false;
+        this.chkAllowOutOfStock.Location = new System.Drawing.Point(133, 14);
+        this.chkAllowOutOfStock.Name = "chkAllowOutOfStock";
+        this.chkAllowOutOfStock.Size = new System.Drawing.Size(100, 17);
+        this.chkAllowOutOfStock.TabIndex = 3;
+        this.chkAllowOutOfStock.Text = "Notify On Change";
+        this.tpMessages.SetToolTip(this.chkAllowOutOfStock, "When checked, email notification of price change will be sent any time the total c" +
                 "hanges by minimum change amount.");
-        this.chkllowOutOfStock.UseVisualStyleBackColor = true;
-        this.chkllowOutOfStock.CheckedChanged += new System.EventHandler(this.chkllowOutOfStock_CheckedChanged);
+        this.chkAllowOutOfStock.UseVisualStyleBackColor = true;
+        this.chkAllowOutOfStock.CheckedChanged += new System.EventHandler(this.chkAllowOutOfStock_CheckedChanged);
         // 
         // lbExpireDateLabel
         // 
@@ -377,7 +377,7 @@ partial class JobWatchForm
         this.Controls.Add(this.btnAddJob);
         this.Controls.Add(this.btnUpdate);
         this.Controls.Add(this.lbExpireDateLabel);
-        this.Controls.Add(this.chkllowOutOfStock);
+        this.Controls.Add(this.chkAllowOutOfStock);
         this.Controls.Add(this.lbPrice);
         this.Controls.Add(this.txtTrigerPrice);
         this.Controls.Add(this.lsJobs);
@@ -403,7 +403,7 @@ partial class JobWatchForm
     private System.Windows.Forms.ColumnHeader chUsedPrice;
     private System.Windows.Forms.TextBox txtTrigerPrice;
     private System.Windows.Forms.Label lbPrice;
-    private System.Windows.Forms.CheckBox chkllowOutOfStock;
+    private System.Windows.Forms.CheckBox chkAllowOutOfStock;
     private System.Windows.Forms.Label lbExpireDate;
     private System.Windows.Forms.Label lbExpireDateLabel;
     private System.Windows.Forms.MonthCalendar dcExpireDate;
@@ -428,5 +428,5 @@ partial class JobWatchForm
     private System.Windows.Forms.CheckBox chkNotifyAvailability;
     private System.Windows.Forms.ColumnHeader chTrigger;
     private System.Windows.Forms.ColumnHeader chAvailability;
-    private System.Windows.Forms.ColumnHeader columnHeader4;
+    private System.Windows.Forms.ColumnHeader chNotifyAvailability;
 }

@@ -153,7 +153,7 @@ public class JobWatchFormTests
         JobWatchForm jobWatch = Ui.Open(Ui.NewEmail(), job);
         Select(jobWatch, 0);
         TextBox trigger = Ui.Get<TextBox>(jobWatch, "txtTrigerPrice");
-        CheckBox notifyOnChange = Ui.Get<CheckBox>(jobWatch, "chkllowOutOfStock");
+        CheckBox notifyOnChange = Ui.Get<CheckBox>(jobWatch, "chkAllowOutOfStock");
         Assert.Equal("8", trigger.Text);
         Assert.Equal(job.ExpireDate.ToShortDateString(), Ui.Get<Label>(jobWatch, "lbExpireDate").Text);
         notifyOnChange.Checked = true;
@@ -259,7 +259,7 @@ public class JobWatchFormTests
     {
         string email = Ui.NewEmail();
         JobWatchForm jobWatch = Ui.Open(email, Ui.NewJob("B001", "Item", 10));
-        AddJobDialog dialog = new AddJobDialog(email, 1, Ui.Get<Job[]>(jobWatch, "CurrobjJobs"));
+        AddJobDialog dialog = new AddJobDialog(email, 1, Ui.Get<Job[]>(jobWatch, "ServerJobs"));
         List<string> said = Ui.Answer(Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK), Ui.Reply(DialogResult.OK));
         Click(dialog, "btnOK_Click");
         Ui.Get<TextBox>(dialog, "txtAsin").Text = "B002";
