@@ -370,8 +370,7 @@ public sealed partial class JobWatchForm : Form
             FillListView(this.CurrentJobs);
             return;
         }
-        Job[] result = (Job[])e.Result;
-        FillListView(result);
+        FillListView(e.Result);
     }
 
     /// <summary>
@@ -481,17 +480,14 @@ public sealed partial class JobWatchForm : Form
     /// <param name="e"></param>
     private void lbExpireDate_TextChanged(object sender, EventArgs e)
     {
+        try
         {
-
-            try
-            {
-                DateTime dtDummy = DateTime.Parse(lbExpireDate.Text);
-                btnUpdateExpireTime.Enabled = true;
-            }
-            catch
-            {
-                btnUpdateExpireTime.Enabled = false;
-            }
+            DateTime.Parse(lbExpireDate.Text);
+            btnUpdateExpireTime.Enabled = true;
+        }
+        catch
+        {
+            btnUpdateExpireTime.Enabled = false;
         }
     }
 
@@ -611,7 +607,7 @@ public sealed partial class JobWatchForm : Form
                     (bUpdateMinimumChange ? "Minimum Change " : string.Empty) +
                     (bUpdateNotify ? "Notify Change " : string.Empty) +
                     (bUpdateAvailability ? "Notify Availability " : string.Empty) +
-                    "" + lsJobs.SelectedItems.Count + " selected items?",
+                    lsJobs.SelectedItems.Count + " selected items?",
                     "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)
                        == DialogResult.Yes)
                 {

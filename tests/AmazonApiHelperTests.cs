@@ -34,7 +34,7 @@ public class AmazonApiHelperTests
         JobRecord full = (JobRecord)result["B001"], gone = (JobRecord)result["B002"];
         Assert.Equal(new object[] { "Full", 12.5, 11d, 9.05, "Usually ships in 24 hours", 3 },
             new object[] { full.ItemName, full.CurrentPrice, full.LowestNewPrice, full.LowestUsedPrice, full.Availability, full.MarketPlace });
-        Assert.Equal(new object[] { "Gone", 999999999d, -1d, -1d, "" },
+        Assert.Equal(new object[] { "Gone", AmazonApiHelper.MAXPRICE, -1d, -1d, "" },
             new object[] { gone.ItemName, gone.CurrentPrice, gone.LowestNewPrice, gone.LowestUsedPrice, gone.Availability });
         Assert.Equal(2, result.Count);
     }
