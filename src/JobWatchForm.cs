@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using AmazonPriceWatch.com.bradatia;
 
@@ -43,14 +42,14 @@ public sealed partial class JobWatchForm : Form
     private string statusText;
 
     public string Email = string.Empty;
-    private double iMinimumChangeAmount = 1d;
+    private double dMinimumChangeAmount = 1d;
     private string emailToken = string.Empty;
     private string strPwd = string.Empty;
 
     public JobWatchForm(PriceWatchForm parent, string email, double minimumChange, string accountName, string accountPassword, string associateTag, int intervalMinutes)
     {
         InitializeComponent();
-        iMinimumChangeAmount = minimumChange;
+        dMinimumChangeAmount = minimumChange;
         Email = email;
         emailToken = AmazonApiHelper.ComputeSha1Token(Email);
         parentWindow = parent;
@@ -337,15 +336,15 @@ public sealed partial class JobWatchForm : Form
         btnRefreshJobs.Enabled = true;
     }
 
-    Color SetColor(double iCheck, double iBase)
+    Color SetColor(double dCheck, double dBase)
     {
-        if (iCheck < 0)
-            iCheck = MAXPRICE;
-        if (iBase < 0)
-            iBase = MAXPRICE;
-        if (iCheck > iBase + iMinimumChangeAmount)
+        if (dCheck < 0)
+            dCheck = MAXPRICE;
+        if (dBase < 0)
+            dBase = MAXPRICE;
+        if (dCheck > dBase + dMinimumChangeAmount)
             return System.Drawing.Color.LightGreen;
-        if (iCheck < iBase - iMinimumChangeAmount)
+        if (dCheck < dBase - dMinimumChangeAmount)
             return System.Drawing.Color.LightPink;
         return System.Drawing.Color.White;
     }

@@ -59,7 +59,7 @@ public class JobWatchFormTests
         Assert.Equal(new[] { "Enter the e-mail address of your watch account", "Enter a valid minimum change amount", "PriceWatch Password" }, said);
         JobWatchForm jobWatch = Application.OpenForms.OfType<JobWatchForm>().Last();
         Assert.False(main.Visible);
-        Assert.Equal(2d, Ui.Get<double>(jobWatch, "iMinimumChangeAmount"));
+        Assert.Equal(2d, Ui.Get<double>(jobWatch, "dMinimumChangeAmount"));
         jobWatch.Close();
         Assert.True(main.IsDisposed);
     }
